@@ -2,6 +2,7 @@
 # Runs InstMSDE.exe's jobs through Boxes.exe, each case on a registry and SDK folder of its own.
 export MONO_IOMAP=all
 t=$(mktemp -d) && chmod 755 $t && cp InstMSDE.exe Boxes.exe $t || exit 1
+trap "rm -rf $t" EXIT
 run="mono $t/Boxes.exe" pass=0 fail=0
 setup() { # a store whose sdkInstallRoot is the case's folder, holding the stand-in setup
 	k=$t/$1/LocalMachine/software/microsoft/.netframework; mkdir -p $k $t/$1/Samples/Setup
@@ -29,6 +30,7 @@ mkdir $t/nokey
 expect nokey "The following error occured during installation:
 Object reference not set to an instance of an object" $run
 
+# A user who may not create the machine store.
 mkdir -m 555 $t/locked
 expect locked/store "You must be running as Administrator to install MSDE.
 Please login using an Administrator account and try again." \
