@@ -21,8 +21,7 @@ class InstMSDE {
 		if(!fCreated) return;
 		
 		// Check for NetSDK version already installed, can't install over it...
-		RegistryKey key = Registry.LocalMachine;
-		if(key.OpenSubKey("SOFTWARE\\Microsoft\\Microsoft SQL Server\\NetSDK\\Setup") != null) {
+		if(Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Microsoft SQL Server\\NetSDK\\Setup") != null) {
 		    MessageBox.Show("Setup has detected that the NetSDK version of MSDE is already installed on your machine.\nMSDE 2000 will not be installed.");
 		    return;
 		}
